@@ -14,149 +14,105 @@ internal partial class Module1
 	/// <summary>
 	/// Exit-list bounds are stored encoded, so this must be applied before they are used.
 	/// </summary>
-	[DllImport("KERNEL32.dll", EntryPoint = "DecodePointer")]
 	[global::System.Runtime.ConstrainedExecution.ReliabilityContract(global::System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, global::System.Runtime.ConstrainedExecution.Cer.Success)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Security.SecurityCritical]
-	public unsafe extern static void* DecodePointer(void* Ptr);
+	public unsafe static partial void* DecodePointer(void* Ptr);
 
-	[DllImport("KERNEL32.dll", EntryPoint = "EncodePointer")]
 	[global::System.Runtime.ConstrainedExecution.ReliabilityContract(global::System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, global::System.Runtime.ConstrainedExecution.Cer.Success)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Security.SecurityCritical]
-	public unsafe extern static void* EncodePointer(void* Ptr);
+	public unsafe static partial void* EncodePointer(void* Ptr);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.ThisCall)]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[DllImport("MSVCP100.dll", EntryPoint = "ConstructLocaleId", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.ThisCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe extern static std.locale.id* ConstructLocaleId(std.locale.id* p0, uint p1);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
-	internal unsafe extern static void* @new(uint p0);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	internal unsafe static partial void* @new(uint p0);
+	[DllImport("MSVCR100.dll", EntryPoint = "__CxxQueryExceptionSize", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	internal extern static int __CxxQueryExceptionSize();
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[DllImport("MSVCR100.dll", EntryPoint = "__CxxDetectRethrow", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe extern static int __CxxDetectRethrow(void* p0);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[DllImport("MSVCR100.dll", EntryPoint = "_CxxThrowException", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe extern static void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[DllImport("MSVCR100.dll", EntryPoint = "_hypot", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	internal extern static double _hypot(double p0, double p1);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[DllImport("MSVCR100.dll", EntryPoint = "__CxxUnregisterExceptionObject", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe extern static void __CxxUnregisterExceptionObject(void* p0, int p1);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
-	internal unsafe extern static void delete(void* p0);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	internal unsafe static partial void delete(void* p0);
+	[DllImport("MSVCR100.dll", EntryPoint = "__CxxExceptionFilter", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe extern static int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[DllImport("MSVCR100.dll", EntryPoint = "ReleaseNative", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe extern static void ReleaseNative(void* p0);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
-	internal unsafe extern static uint wcslen(ushort* p0);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	internal unsafe static partial uint wcslen(ushort* p0);
+	[DllImport("MSVCR100.dll", EntryPoint = "__CxxRegisterExceptionObject", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe extern static int __CxxRegisterExceptionObject(void* p0, void* p1);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
-	internal unsafe extern static uint strlen(sbyte* p0);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	internal unsafe static partial uint strlen(sbyte* p0);
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
-	internal unsafe extern static void* memmove(void* p0, void* p1, uint p2);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	internal unsafe static partial void* memmove(void* p0, void* p1, uint p2);
+	[DllImport("MSVCP100.dll", EntryPoint = "__ExceptionPtrCopy", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe extern static void __ExceptionPtrCopy(void* p0, void* p1);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
-	internal unsafe extern static void ThrowLengthError(sbyte* p0);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	internal unsafe static partial void ThrowLengthError(sbyte* p0);
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
-	internal unsafe extern static void ThrowOutOfRange(sbyte* p0);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.ThisCall)]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	internal unsafe static partial void ThrowOutOfRange(sbyte* p0);
+	[DllImport("MSVCR100.dll", EntryPoint = "CopyException", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.ThisCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe extern static std.exception* CopyException(std.exception* p0, std.exception* p1);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.ThisCall)]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[DllImport("MSVCR100.dll", EntryPoint = "DestroyException", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.ThisCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe extern static void DestroyException(std.exception* p0);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
-	internal extern static void ThrowBadAlloc();
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	internal static partial void ThrowBadAlloc();
+	[DllImport("MSVCP100.dll", EntryPoint = "LookupErrnoName", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe extern static sbyte* LookupErrnoName(int p0);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[DllImport("MSVCP100.dll", EntryPoint = "LookupSystemErrorName", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe extern static sbyte* LookupSystemErrorName(int p0);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
-	internal unsafe extern static void* memcpy(void* p0, void* p1, uint p2);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.ThisCall)]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	internal unsafe static partial void* memcpy(void* p0, void* p1, uint p2);
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
-	internal unsafe extern static void ContainerOrphanAll(std._Container_base0* p0);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.ThisCall)]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	internal unsafe static partial void ContainerOrphanAll(std._Container_base0* p0);
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
-	internal unsafe extern static void ContainerSwapAll(std._Container_base0* p0, std._Container_base0* p1);
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | global::System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+	internal unsafe static partial void ContainerSwapAll(std._Container_base0* p0, std._Container_base0* p1);
+	[DllImport("Backend.dll", EntryPoint = "ConstructProxySelector", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.ThisCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe extern static ProxySelector* ConstructProxySelector(ProxySelector* p0, std.bj* p1);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.ThisCall)]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[DllImport("MSVCR100.dll", EntryPoint = "ConstructException", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.ThisCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe extern static std.exception* ConstructException(std.exception* p0, sbyte** p1);
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | global::System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+	[DllImport("MSVCR100.dll", EntryPoint = "_getFiberPtrId", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe extern static void* _getFiberPtrId();
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[DllImport("MSVCR100.dll", EntryPoint = "_amsg_exit", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	internal extern static void _amsg_exit(int p0);
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | global::System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+	[DllImport("MSVCR100.dll", EntryPoint = "__security_init_cookie", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	internal extern static void __security_init_cookie();
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[DllImport("KERNEL32.dll", EntryPoint = "Sleep", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	internal extern static void Sleep(uint p0);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[DllImport("MSVCR100.dll", EntryPoint = "_cexit", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	internal extern static void _cexit();
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[DllImport("MSVCR100.dll", EntryPoint = "__FrameUnwindFilter", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe extern static int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[DllImport("MSVCR100.dll", EntryPoint = "terminate", SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	internal extern static void terminate();
 
