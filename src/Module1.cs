@@ -2359,17 +2359,17 @@ internal partial class Module1
 					// wrong value.
 					delegate*<void>* begin = (delegate*<void>*)Module1.DecodePointer((void*)*__ponexitbegin_e);
 					delegate*<void>* end = (delegate*<void>*)Module1.DecodePointer((void*)*__ponexitend_e);
-					// Each slot is 4 bytes, so usedBytes >> 2 is the number of entries. With 32
-					// slots and 124 bytes used, 31 < 31 is false and the last slot is filled. With
-					// 128 bytes used, the list grows first.
+					// Each slot holds one function pointer, so usedBytes / slot size is the number
+					// of entries. With 32 slots and 31 used, 31 < 31 is false and the last slot is
+					// filled. With all 32 used, the list grows first.
 					int usedBytes = (int)((nint)end - (nint)begin);
-					if (*__pexit_list_size - 1u < (uint)usedBytes >> 2) {
+					if (*__pexit_list_size - 1u < (uint)usedBytes / (uint)sizeof(delegate*<void>)) {
 						try {
-							// Growth adds the current byte size, capped at 2048 bytes. For
-							// example, 32 slots (128 bytes) become 64 slots (256 bytes). From 512
-							// slots on, each step adds 512 slots.
-							uint currentBytes = *__pexit_list_size * 4u;
-							uint increment = currentBytes < 2048u ? currentBytes : 2048u;
+							// Growth adds the current byte size, capped at 512 slots. For
+							// example, 32 slots become 64 slots. From 512 slots on, each step
+							// adds 512 slots.
+							uint currentBytes = *__pexit_list_size * (uint)sizeof(delegate*<void>);
+							uint increment = currentBytes < 512u * (uint)sizeof(delegate*<void>) ? currentBytes : 512u * (uint)sizeof(delegate*<void>);
 							IntPtr buffer = Marshal.ReAllocHGlobal(new IntPtr((void*)begin), new IntPtr((int)(currentBytes + increment)));
 							// The buffer may move, so end is rebuilt from the saved byte offset.
 							// The old pointer is not kept.
@@ -2380,14 +2380,14 @@ internal partial class Module1
 						} catch (OutOfMemoryException) {
 							// If the larger step fails, a smaller reallocation is tried before
 							// giving up.
-							IntPtr buffer = Marshal.ReAllocHGlobal(new IntPtr((void*)begin), new IntPtr((int)(*__pexit_list_size * 4u + 8u)));
+							IntPtr buffer = Marshal.ReAllocHGlobal(new IntPtr((void*)begin), new IntPtr((int)((*__pexit_list_size + 4u) * (uint)sizeof(delegate*<void>))));
 							end = (delegate*<void>*)((nint)buffer.ToPointer() - (nint)begin + (nint)end);
 							begin = (delegate*<void>*)buffer.ToPointer();
 							*__pexit_list_size = *__pexit_list_size + 4u;
 						}
 					}
 					*end = func;
-					end = (delegate*<void>*)((nint)end + 4);
+					end = (delegate*<void>*)((nint)end + sizeof(delegate*<void>));
 					// added is set only after the slot is written. An exception thrown before this
 					// point therefore makes the call return -1.
 					added = func;
@@ -2409,12 +2409,12 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	internal unsafe static int _initatexit_m() {
-		// The list starts with 128 bytes, which is 32 four-byte slots. Begin and end both point at
+		// The list starts with 32 slots of one function pointer each. Begin and end both point at
 		// the start, which marks the list as empty. The result is 1 only when the lock could be
 		// set up.
 		int result = 0;
 		if (Module1.InitializeLock()) {
-			IntPtr buffer = Marshal.AllocHGlobal(128);
+			IntPtr buffer = Marshal.AllocHGlobal(32 * sizeof(delegate*<void>));
 			Module1.qf = (delegate*<void>*)Module1.EncodePointer(buffer.ToPointer());
 			Module1.qg = Module1.qf;
 			Module1.qe = 32u;
@@ -2428,7 +2428,7 @@ internal partial class Module1
 	internal unsafe static int _initatexit_app_domain() {
 		// Same 32-slot empty start as the other exit list.
 		if (Module1.InitializeLock()) {
-			IntPtr buffer = Marshal.AllocHGlobal(128);
+			IntPtr buffer = Marshal.AllocHGlobal(32 * sizeof(delegate*<void>));
 			Module1.__onexitbegin_app_domain = (delegate*<void>*)Module1.EncodePointer(buffer.ToPointer());
 			Module1.__onexitend_app_domain = Module1.__onexitbegin_app_domain;
 			Module1.__exit_list_size_app_domain = 32u;
