@@ -2380,6 +2380,7 @@ internal partial class Module1
 						} catch (OutOfMemoryException) {
 							// If the larger step fails, a smaller reallocation is tried before
 							// giving up.
+							// The buffer and the size must grow by the same 4 slots.
 							IntPtr buffer = Marshal.ReAllocHGlobal(new IntPtr((void*)begin), new IntPtr((int)((*__pexit_list_size + 4u) * (uint)sizeof(delegate*<void>))));
 							end = (delegate*<void>*)((nint)buffer.ToPointer() - (nint)begin + (nint)end);
 							begin = (delegate*<void>*)buffer.ToPointer();
