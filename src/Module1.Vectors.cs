@@ -100,7 +100,7 @@ internal partial class Module1
 
 	internal unsafe static void act(std.gp* _Al, PresenceInfo* _Ptr, PresenceInfo* _Val) {
 		*(int*)_Ptr = *(int*)_Val;
-		Module1.sv((std.br*)((nint)_Ptr + 4), (std.br*)((nint)_Val + 4));
+		Module1.CopyWideString((std.br*)((nint)_Ptr + 4), (std.br*)((nint)_Val + 4));
 		*(int*)((nint)_Ptr + 28) = *(int*)((nint)_Val + 28);
 	}
 

@@ -243,7 +243,7 @@ internal partial class Module1
 	internal unsafe static std._Iterator_base12* CopyIteratorBase(std._Iterator_base12* self, std._Iterator_base12* _Right) {
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;
-		Module1.qv(self, _Right);
+		Module1.AssignIteratorBase(self, _Right);
 		return self;
 	}
 
@@ -351,11 +351,11 @@ internal partial class Module1
 	}
 
 	internal unsafe static void DestroyNarrowString(std.bj* self) {
-		Module1.tb(self, true, 0u);
+		Module1.TidyNarrow(self, true, 0u);
 	}
 
 	internal unsafe static void DestroyWideString(std.br* self) {
-		Module1.tk(self, true, 0u);
+		Module1.TidyWide(self, true, 0u);
 	}
 
 	internal unsafe static ushort* WideCStr(std.br* self) {
@@ -368,7 +368,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static std.bj* AssignNarrow(std.bj* self, std.bj* _Right, uint _Roff, uint _Count) {
 		if (Module1.NarrowSize(_Right) < _Roff) {
-			Module1.tv(self);
+			Module1.ThrowNarrowOutOfRange(self);
 		}
 		uint count = Module1.NarrowSize(_Right) - _Roff;
 		if (_Count < count) {
@@ -382,13 +382,13 @@ internal partial class Module1
 			Module1.EraseNarrow(self, 0u, _Roff);
 		} else if (Module1.GrowNarrow(self, count, false)) {
 			Module1.NarrowCopy(Module1.NarrowPtrMutable((std.cu*)self), Module1.NarrowPtr((std.cu*)_Right) + _Roff, count);
-			Module1.tr(self, count);
+			Module1.SetNarrowSize(self, count);
 		}
 		return self;
 	}
 
 	internal unsafe static std.bj* AssignNarrow(std.bj* self, sbyte* _Ptr) {
-		return Module1.sz(self, _Ptr, Module1.NarrowLength(_Ptr));
+		return Module1.AssignNarrow(self, _Ptr, Module1.NarrowLength(_Ptr));
 	}
 
 	internal unsafe static uint NarrowSize(std.bj* self) {
@@ -422,7 +422,7 @@ internal partial class Module1
 	}
 
 	internal unsafe static std.br* AssignWide(std.br* self, ushort* _Ptr) {
-		return Module1.ti(self, _Ptr, Module1.WideLength(_Ptr));
+		return Module1.AssignWide(self, _Ptr, Module1.WideLength(_Ptr));
 	}
 
 	internal unsafe static uint WideSize(std.br* self) {
@@ -456,9 +456,9 @@ internal partial class Module1
 
 	internal unsafe static std.bj* EraseNarrow(std.bj* self, uint _Off) {
 		if (*(uint*)((nint)self + 16) < _Off) {
-			Module1.tv(self);
+			Module1.ThrowNarrowOutOfRange(self);
 		}
-		Module1.tr(self, _Off);
+		Module1.SetNarrowSize(self, _Off);
 		return self;
 	}
 
@@ -468,35 +468,35 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static std.bj* EraseNarrow(std.bj* self, uint _Off, uint _Count) {
 		if (*(uint*)((nint)self + 16) < _Off) {
-			Module1.tv(self);
+			Module1.ThrowNarrowOutOfRange(self);
 		}
 		if (*(uint*)((nint)self + 16) - _Off <= _Count) {
-			Module1.tr(self, _Off);
+			Module1.SetNarrowSize(self, _Off);
 		} else if (0u < _Count) {
 			sbyte* at = Module1.NarrowPtrMutable((std.cu*)self) + _Off;
 			uint newSize = *(uint*)((nint)self + 16) - _Count;
 			// Source and destination overlap, so memmove is required here rather than memcpy.
 			Module1.NarrowMove(at, at + _Count, newSize - _Off);
-			Module1.tr(self, newSize);
+			Module1.SetNarrowSize(self, newSize);
 		}
 		return self;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool GrowNarrow(std.bj* self, uint _Newsize, [MarshalAs(UnmanagedType.U1)] bool _Trim) {
-		// When capacity is below _Newsize, uf reallocates and keeps the current size. With _Trim
-		// and a size under 16, tb gets the smaller of the new and old size. The result is true
-		// only for a nonzero _Newsize.
-		if (Module1.ue(self) < _Newsize) {
-			Module1.tu(self);
+		// When capacity is below _Newsize, RegrowNarrow reallocates and keeps the current size.
+		// With _Trim and a size under 16, TidyNarrow gets the smaller of the new and old size. The
+		// result is true only for a nonzero _Newsize.
+		if (Module1.NarrowMaxSize(self) < _Newsize) {
+			Module1.ThrowNarrowTooLong(self);
 		}
 		if (*(uint*)((nint)self + 20) < _Newsize) {
-			Module1.uf(self, _Newsize, *(uint*)((nint)self + 16));
+			Module1.RegrowNarrow(self, _Newsize, *(uint*)((nint)self + 16));
 		} else if (_Trim && _Newsize < 16u) {
 			uint keep = _Newsize < *(uint*)((nint)self + 16) ? _Newsize : *(uint*)((nint)self + 16);
-			Module1.tb(self, true, keep);
+			Module1.TidyNarrow(self, true, keep);
 		} else if (_Newsize == 0u) {
-			Module1.tr(self, 0u);
+			Module1.SetNarrowSize(self, 0u);
 		}
 		return 0u < _Newsize;
 	}
@@ -573,7 +573,7 @@ internal partial class Module1
 
 	internal unsafe static std.br* AssignWide(std.br* self, std.br* _Right, uint _Roff, uint _Count) {
 		if (Module1.WideSize(_Right) < _Roff) {
-			Module1.ul(self);
+			Module1.ThrowWideOutOfRange(self);
 		}
 		uint count = Module1.WideSize(_Right) - _Roff;
 		if (_Count < count) {
@@ -584,23 +584,23 @@ internal partial class Module1
 			Module1.EraseWide(self, 0u, _Roff);
 		} else if (Module1.GrowWide(self, count, false)) {
 			Module1.WideCopy(Module1.WidePtrMutable((std.dc*)self), Module1.WidePtr((std.dc*)_Right) + _Roff, count);
-			Module1.ua(self, count);
+			Module1.SetWideSize(self, count);
 		}
 		return self;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool GrowWide(std.br* self, uint _Newsize, [MarshalAs(UnmanagedType.U1)] bool _Trim) {
-		if (Module1.uq(self) < _Newsize) {
-			Module1.uk(self);
+		if (Module1.WideMaxSize(self) < _Newsize) {
+			Module1.ThrowWideTooLong(self);
 		}
 		if (*(uint*)((nint)self + 20) < _Newsize) {
-			Module1.ur(self, _Newsize, *(uint*)((nint)self + 16));
+			Module1.RegrowWide(self, _Newsize, *(uint*)((nint)self + 16));
 		} else if (_Trim && _Newsize < 8u) {
 			uint keep = _Newsize < *(uint*)((nint)self + 16) ? _Newsize : *(uint*)((nint)self + 16);
-			Module1.tk(self, true, keep);
+			Module1.TidyWide(self, true, keep);
 		} else if (_Newsize == 0u) {
-			Module1.ua(self, 0u);
+			Module1.SetWideSize(self, 0u);
 		}
 		return 0u < _Newsize;
 	}
@@ -639,23 +639,23 @@ internal partial class Module1
 
 	internal unsafe static std.br* EraseWide(std.br* self, uint _Off) {
 		if (*(uint*)((nint)self + 16) < _Off) {
-			Module1.ul(self);
+			Module1.ThrowWideOutOfRange(self);
 		}
-		Module1.ua(self, _Off);
+		Module1.SetWideSize(self, _Off);
 		return self;
 	}
 
 	internal unsafe static std.br* EraseWide(std.br* self, uint _Off, uint _Count) {
 		if (*(uint*)((nint)self + 16) < _Off) {
-			Module1.ul(self);
+			Module1.ThrowWideOutOfRange(self);
 		}
 		if (*(uint*)((nint)self + 16) - _Off <= _Count) {
-			Module1.ua(self, _Off);
+			Module1.SetWideSize(self, _Off);
 		} else if (0u < _Count) {
 			ushort* at = Module1.WidePtrMutable((std.dc*)self) + _Off;
 			uint newSize = *(uint*)((nint)self + 16) - _Count;
 			Module1.WideMove(at, at + _Count, newSize - _Off);
-			Module1.ua(self, newSize);
+			Module1.SetWideSize(self, newSize);
 		}
 		return self;
 	}
@@ -761,7 +761,7 @@ internal partial class Module1
 	}
 
 	internal unsafe static void ConstructPointerCp(std.cp* _Al, sbyte** _Ptr, sbyte** _Arg1) {
-		Module1.vy(_Al, _Ptr, Module1.ForwardNarrowPtr(_Arg1));
+		Module1.ConstructPointerCpImpl(_Al, _Ptr, Module1.ForwardNarrowPtr(_Arg1));
 	}
 
 	internal unsafe static void DestroyPointerCp(std.cp* _Al, sbyte** _Ptr) {
@@ -773,7 +773,7 @@ internal partial class Module1
 	}
 
 	internal unsafe static void ConstructPointerCx(std.cx* _Al, ushort** _Ptr, ushort** _Arg1) {
-		Module1.wa(_Al, _Ptr, Module1.ForwardWidePtr(_Arg1));
+		Module1.ConstructPointerCxImpl(_Al, _Ptr, Module1.ForwardWidePtr(_Arg1));
 	}
 
 	internal unsafe static void DestroyPointerCx(std.cx* _Al, ushort** _Ptr) {
@@ -1442,7 +1442,7 @@ internal partial class Module1
 	[SpecialName]
 	internal unsafe static Phone* CopyPhone(Phone* self, Phone* other) {
 		*(int*)self = *(int*)other;
-		Module1.sv((std.br*)((nint)self + 4), (std.br*)((nint)other + 4));
+		Module1.CopyWideString((std.br*)((nint)self + 4), (std.br*)((nint)other + 4));
 		return self;
 	}
 
@@ -1515,7 +1515,7 @@ internal partial class Module1
 	}
 
 	internal unsafe static PresenceInfo* ConstructPresenceInfo(PresenceInfo* self) {
-		Module1.sv((std.br*)((nint)self + 4));
+		Module1.ConstructWideString((std.br*)((nint)self + 4));
 		return self;
 	}
 
@@ -1552,7 +1552,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static PresenceInfo* AssignPresenceInfo(PresenceInfo* self, PresenceInfo* source) {
 		*(int*)self = *(int*)source;
-		Module1.aef((std.br*)((nint)self + 4), (std.br*)((nint)source + 4));
+		Module1.CopyAssignWide((std.br*)((nint)self + 4), (std.br*)((nint)source + 4));
 		*(int*)((nint)self + 28) = *(int*)((nint)source + 28);
 		return self;
 	}
@@ -1664,7 +1664,7 @@ internal partial class Module1
 	}
 
 	internal unsafe static std.br* AssignWide(std.br* self, std.br* _Right) {
-		return Module1.AssignWide(self, _Right, 0u, op);
+		return Module1.AssignWide(self, _Right, 0u, npos);
 	}
 
 	internal unsafe static void InitWideVal(std.cy* self, std.cz* allocator) {
@@ -1888,7 +1888,7 @@ internal partial class Module1
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool WideAllocatorsDiffer(std.cz* _Left, std.cz* _Right) {
-		return !Module1.ahd(_Left, _Right);
+		return !Module1.WideAllocatorsEqualCz(_Left, _Right);
 	}
 
 	internal unsafe static PresenceInfo* PresenceRef(PresenceInfo* _Val) {
@@ -1917,7 +1917,7 @@ internal partial class Module1
 
 	internal unsafe static int CompareWide(std.br* self, uint _Off, uint _N0, ushort* _Ptr, uint _Count) {
 		if (*(uint*)((nint)self + 16) < _Off) {
-			Module1.ul(self);
+			Module1.ThrowWideOutOfRange(self);
 		}
 		// _N0 is clamped to the chars left after _Off.
 		if (*(uint*)((nint)self + 16) - _Off < _N0) {

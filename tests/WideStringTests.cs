@@ -12,8 +12,8 @@ public unsafe class WideStringTests {
 	[Fact]
 	public void AssignClampsTheCountAndTrimsItselfInPlace() {
 		std.br source, target;
-		Module1.sv(&source);
-		Module1.sv(&target);
+		Module1.ConstructWideString(&source);
+		Module1.ConstructWideString(&target);
 		Set(&source, "abcdefghij");
 		Module1.AssignWide(&target, &source, 4u, 100u);
 		Assert.Equal("efghij", Module1.ToManagedString(&target));
@@ -26,7 +26,7 @@ public unsafe class WideStringTests {
 	[Fact]
 	public void EraseSlidesTheTailDown() {
 		std.br s;
-		Module1.sv(&s);
+		Module1.ConstructWideString(&s);
 		Set(&s, "abcdefghij");
 		Module1.EraseWide(&s, 2u, 3u);
 		Assert.Equal("abfghij", Module1.ToManagedString(&s));
@@ -37,9 +37,9 @@ public unsafe class WideStringTests {
 	[Fact]
 	public void CompareOrdersByContentThenLength() {
 		std.br ab, abc, abd;
-		Module1.sv(&ab);
-		Module1.sv(&abc);
-		Module1.sv(&abd);
+		Module1.ConstructWideString(&ab);
+		Module1.ConstructWideString(&abc);
+		Module1.ConstructWideString(&abd);
 		Set(&ab, "ab");
 		Set(&abc, "abc");
 		Set(&abd, "abd");
@@ -55,7 +55,7 @@ public unsafe class WideStringTests {
 	[Fact]
 	public void LongNoteMovesToTheHeapAndTrimBringsItBack() {
 		std.br s;
-		Module1.sv(&s);
+		Module1.ConstructWideString(&s);
 		Set(&s, "a note past seven chars");
 		Assert.True(8u <= *(uint*)((nint)(&s) + 20));
 		Assert.NotEqual((nint)(&s), (nint)Module1.WideCStr(&s));
@@ -70,8 +70,8 @@ public unsafe class WideStringTests {
 	[Fact]
 	public void OffsetPastTheSizeThrowsOutOfRange() {
 		std.br source, target;
-		Module1.sv(&source);
-		Module1.sv(&target);
+		Module1.ConstructWideString(&source);
+		Module1.ConstructWideString(&target);
 		Set(&source, "abc");
 		string message = null;
 		try {
