@@ -13,14 +13,14 @@ internal partial class Module1
 	/// <summary>
 	/// A category holds nothing to release.
 	/// </summary>
-	internal unsafe static void re(std.error_category* self) {
+	internal unsafe static void DestroyErrorCategory(std.error_category* self) {
 	}
 
-	internal unsafe static std.error_category* sj() {
+	internal unsafe static std.error_category* GenericCategory() {
 		return (std.error_category*)Module1.genericCategory;
 	}
 
-	internal unsafe static std.error_category* sk() {
+	internal unsafe static std.error_category* SystemCategory() {
 		return (std.error_category*)Module1.systemCategory;
 	}
 }

@@ -320,7 +320,7 @@ internal partial class Module1
 	}
 
 	internal unsafe static void DestroyGenericCategory(std._Generic_error_category* self) {
-		Module1.re((std.error_category*)self);
+		Module1.DestroyErrorCategory((std.error_category*)self);
 	}
 
 	internal unsafe static void DestroyIostreamCategory(std._Iostream_error_category* self) {
@@ -328,12 +328,12 @@ internal partial class Module1
 	}
 
 	internal unsafe static std.error_condition* SystemDefaultErrorCondition(std._System_error_category* self, std.error_condition* result, int _Errval) {
-		// Codes that have a LookupErrnoName entry map to sj(), and all others to sk(). The value
+		// Codes with a LookupErrnoName entry get GenericCategory(), others SystemCategory(). The value
 		// itself is kept unchanged.
 		if (Module1.LookupErrnoName(_Errval) != null) {
-			Module1.ConstructErrorCondition(result, _Errval, Module1.sj());
+			Module1.ConstructErrorCondition(result, _Errval, Module1.GenericCategory());
 		} else {
-			Module1.ConstructErrorCondition(result, _Errval, Module1.sk());
+			Module1.ConstructErrorCondition(result, _Errval, Module1.SystemCategory());
 		}
 		return result;
 	}
