@@ -902,28 +902,28 @@ internal partial class Module1
 	}
 
 	internal unsafe static std.ga* MoveAssignPresenceVector(std.ga* self, std.ga* _Right) {
-		// Without this check, self would be cleared by xj before its own pointers were taken over.
+		// Without this check, TidyPresenceVector would clear self before its pointers were taken over.
 		if ((nint)self != (nint)_Right) {
-			Module1.xj(self);
-			Module1.xi(self, Module1.MovePresenceVector(_Right));
+			Module1.TidyPresenceVector(self);
+			Module1.TakePresenceStorage(self, Module1.MovePresenceVector(_Right));
 		}
 		return self;
 	}
 
 	internal unsafe static void DestroyPresenceVector(std.ga* self) {
-		Module1.xj(self);
+		Module1.TidyPresenceVector(self);
 	}
 
 	internal unsafe static std.gb* MoveAssignPhoneVector(std.gb* self, std.gb* _Right) {
 		if ((nint)self != (nint)_Right) {
-			Module1.xn(self);
-			Module1.xm(self, Module1.MovePhoneVector(_Right));
+			Module1.TidyPhoneVector(self);
+			Module1.TakePhoneStorage(self, Module1.MovePhoneVector(_Right));
 		}
 		return self;
 	}
 
 	internal unsafe static void DestroyPhoneVector(std.gb* self) {
-		Module1.xn(self);
+		Module1.TidyPhoneVector(self);
 	}
 
 	[SpecialName]
@@ -1009,7 +1009,7 @@ internal partial class Module1
 	/// Takes over _Right's three pointers (first, last and end of storage) and zeroes them, so
 	/// destroying _Right afterwards frees nothing.
 	/// </summary>
-	internal unsafe static void xi(std.ga* self, std.ga* _Right, std.fp __unnamed001) {
+	internal unsafe static void TakePresenceStorage(std.ga* self, std.ga* _Right, std.fp __unnamed001) {
 		Module1.ContainerSwapAll((std._Container_base0*)self, (std._Container_base0*)_Right);
 		*(int*)self = *(int*)_Right;
 		*(int*)((nint)self + 4) = *(int*)((nint)_Right + 4);
@@ -1037,7 +1037,7 @@ internal partial class Module1
 		Module1.delete((void*)_Ptr);
 	}
 
-	internal unsafe static void xm(std.gb* self, std.gb* _Right, std.fp __unnamed001) {
+	internal unsafe static void TakePhoneStorage(std.gb* self, std.gb* _Right, std.fp __unnamed001) {
 		Module1.ContainerSwapAll((std._Container_base0*)self, (std._Container_base0*)_Right);
 		*(int*)self = *(int*)_Right;
 		*(int*)((nint)self + 4) = *(int*)((nint)_Right + 4);
@@ -1111,7 +1111,7 @@ internal partial class Module1
 	}
 
 	internal unsafe static std.fq* ConstructPresenceMoveIterator(std.fq* self, std.fr _Iter) {
-		Module1.zg(self, _Iter);
+		Module1.InitPresenceMoveIterator(self, _Iter);
 		return self;
 	}
 
@@ -1126,7 +1126,7 @@ internal partial class Module1
 	}
 
 	internal unsafe static std.fs* ConstructPhoneMoveIterator(std.fs* self, std.ft _Iter) {
-		Module1.zh(self, _Iter);
+		Module1.InitPhoneMoveIterator(self, _Iter);
 		return self;
 	}
 
@@ -1415,7 +1415,7 @@ internal partial class Module1
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool PresenceMoveIteratorsEqual(std.fq* _Left, std.fq* _Right) {
-		return Module1.acs(_Left, _Right);
+		return Module1.PresenceMoveIteratorBasesEqual(_Left, _Right);
 	}
 
 	internal unsafe static PresenceInfo* MovePresence(PresenceInfo* _Arg) {
@@ -1423,12 +1423,12 @@ internal partial class Module1
 	}
 
 	internal unsafe static void ConstructPresenceGp(std.gp* _Al, PresenceInfo* _Ptr, PresenceInfo* _Val) {
-		Module1.act(_Al, _Ptr, Module1.MovePresence(_Val));
+		Module1.ConstructPresenceImpl(_Al, _Ptr, Module1.MovePresence(_Val));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool PhoneMoveIteratorsEqual(std.fs* _Left, std.fs* _Right) {
-		return Module1.acu(_Left, _Right);
+		return Module1.PhoneMoveIteratorBasesEqual(_Left, _Right);
 	}
 
 	internal unsafe static Phone* MovePhone(Phone* _Arg) {
@@ -1436,7 +1436,7 @@ internal partial class Module1
 	}
 
 	internal unsafe static void ConstructPhoneGq(std.gq* _Al, Phone* _Ptr, Phone* _Val) {
-		Module1.acv(_Al, _Ptr, Module1.MovePhone(_Val));
+		Module1.ConstructPhoneImpl(_Al, _Ptr, Module1.MovePhone(_Val));
 	}
 
 	[SpecialName]
@@ -1777,13 +1777,13 @@ internal partial class Module1
 	}
 
 	internal unsafe static void ReservePresence(std.ga* self, uint _Count) {
-		// Grows only when the spare room is too small. The zq check runs first, so a request
-		// beyond it reaches zr before any allocation.
+		// Grows only when the spare room is too small. The max size is checked first, so a request
+		// beyond it reaches ThrowPresenceVectorTooLong before any allocation.
 		if (Module1.PresenceUnusedCapacity(self) < _Count) {
-			if (Module1.zq(self) - Module1.PresenceCount(self) < _Count) {
-				Module1.zr(self);
+			if (Module1.PresenceVectorMaxSize(self) - Module1.PresenceCount(self) < _Count) {
+				Module1.ThrowPresenceVectorTooLong(self);
 			}
-			Module1.aga(self, Module1.PresenceGrowTo(self, Module1.PresenceCount(self) + _Count));
+			Module1.ReallocatePresenceVector(self, Module1.PresenceGrowTo(self, Module1.PresenceCount(self) + _Count));
 		}
 	}
 
@@ -1802,10 +1802,10 @@ internal partial class Module1
 
 	internal unsafe static void ReservePhone(std.gb* self, uint _Count) {
 		if (Module1.PhoneUnusedCapacity(self) < _Count) {
-			if (Module1.zt(self) - Module1.PhoneCount(self) < _Count) {
-				Module1.zu(self);
+			if (Module1.PhoneVectorMaxSize(self) - Module1.PhoneCount(self) < _Count) {
+				Module1.ThrowPhoneVectorTooLong(self);
 			}
-			Module1.agf(self, Module1.PhoneGrowTo(self, Module1.PhoneCount(self) + _Count));
+			Module1.ReallocatePhoneVector(self, Module1.PhoneGrowTo(self, Module1.PhoneCount(self) + _Count));
 		}
 	}
 
@@ -1831,10 +1831,10 @@ internal partial class Module1
 
 	internal unsafe static uint PresenceGrowTo(std.ga* self, uint _Count) {
 		uint capacity = Module1.PresenceCapacity(self);
-		// Growth is 1.5x, so capacity 10 becomes 15. When the 50% step would pass zq(self), the
+		// Growth is 1.5x (10 becomes 15). If the 50% step would pass PresenceVectorMaxSize(self), the
 		// capacity becomes 0 here and the requested count is used instead. The request also wins
 		// whenever it is larger.
-		capacity = Module1.zq(self) - capacity / 2u < capacity ? 0u : capacity + capacity / 2u;
+		capacity = Module1.PresenceVectorMaxSize(self) - capacity / 2u < capacity ? 0u : capacity + capacity / 2u;
 		if (capacity < _Count) {
 			capacity = _Count;
 		}
@@ -1859,7 +1859,7 @@ internal partial class Module1
 
 	internal unsafe static uint PhoneGrowTo(std.gb* self, uint _Count) {
 		uint capacity = Module1.PhoneCapacity(self);
-		capacity = Module1.zt(self) - capacity / 2u < capacity ? 0u : capacity + capacity / 2u;
+		capacity = Module1.PhoneVectorMaxSize(self) - capacity / 2u < capacity ? 0u : capacity + capacity / 2u;
 		if (capacity < _Count) {
 			capacity = _Count;
 		}
@@ -1939,7 +1939,7 @@ internal partial class Module1
 	}
 
 	internal unsafe static void CopyConstructPhoneGq(std.gq* _Al, Phone* _Ptr, Phone* _Val) {
-		Module1.ahx(_Al, _Ptr, Module1.PhoneCopyArg(_Val));
+		Module1.CopyConstructPhoneImpl(_Al, _Ptr, Module1.PhoneCopyArg(_Val));
 	}
 
 	internal unsafe static Phone* PhoneMoveArg(Phone* _Arg) {
@@ -1947,7 +1947,7 @@ internal partial class Module1
 	}
 
 	internal unsafe static void MoveConstructPhoneGq(std.gq* _Al, Phone* _Ptr, Phone* _Val) {
-		Module1.ahq(_Al, _Ptr, Module1.PhoneMoveArg(_Val));
+		Module1.MoveConstructPhoneImpl(_Al, _Ptr, Module1.PhoneMoveArg(_Val));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -1964,12 +1964,12 @@ internal partial class Module1
 
 	internal unsafe static PresenceInfo* UninitializedMovePresence(PresenceInfo* _First, PresenceInfo* _Last, PresenceInfo* _Dest, std.gg* _Al) {
 		std._Nonscalar_ptr_iterator_tag category = Module1.PresenceIteratorCategory(_First, _Dest);
-		return Module1.aib(_First, _Last, _Dest, _Al, Module1.PresencePtrCategory(_First), category);
+		return Module1.UninitializedMovePresenceImpl(_First, _Last, _Dest, _Al, Module1.PresencePtrCategory(_First), category);
 	}
 
 	internal unsafe static Phone* UninitializedMovePhone(Phone* _First, Phone* _Last, Phone* _Dest, std.gk* _Al) {
 		std._Nonscalar_ptr_iterator_tag category = Module1.PhoneIteratorCategory(_First, _Dest);
-		return Module1.aid(_First, _Last, _Dest, _Al, Module1.PhonePtrCategory(_First), category);
+		return Module1.UninitializedMovePhoneImpl(_First, _Last, _Dest, _Al, Module1.PhonePtrCategory(_First), category);
 	}
 
 	internal unsafe static PresenceInfo* PresencePtrCategory(PresenceInfo* first) {
