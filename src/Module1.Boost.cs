@@ -7,7 +7,7 @@ internal partial class Module1
 	/// Copies f's function into this empty one. A trivial functor's buffer is copied as it is;
 	/// otherwise f's manager clones the functor (operation 0, clone).
 	/// </summary>
-	internal unsafe static void xr(boost.gd* self, boost.gd* f) {
+	internal unsafe static void AssignToOwnGd(boost.gd* self, boost.gd* f) {
 		if (!Module1.FunctionIsEmpty((boost.function_base*)f)) {
 			if (Module1.FunctionHasTrivialManager((boost.function_base*)f)) {
 				Module1.memcpy((void*)((nint)self + 8), (void*)((nint)f + 8), (uint)sizeof(function_buffer));
@@ -18,25 +18,25 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void xt(boost.ge* self, boost.ge* f) {
-		Module1.xr((boost.gd*)self, (boost.gd*)f);
+	internal unsafe static void AssignToOwnGe(boost.ge* self, boost.ge* f) {
+		Module1.AssignToOwnGd((boost.gd*)self, (boost.gd*)f);
 	}
 
 	/// <summary>
 	/// The manager destroys the functor in the buffer (operation 2, destroy).
 	/// </summary>
-	internal unsafe static void ya(gn* self, function_buffer* functor) {
+	internal unsafe static void DestroyFunctorGn(gn* self, function_buffer* functor) {
 		(*(delegate*<function_buffer*, function_buffer*, int, void>*)self)(functor, functor, 2);
 	}
 
-	internal unsafe static void yb(go* self, function_buffer* functor) {
-		Module1.ya((gn*)self, functor);
+	internal unsafe static void DestroyFunctorGo(go* self, function_buffer* functor) {
+		Module1.DestroyFunctorGn((gn*)self, functor);
 	}
 
 	/// <summary>
 	/// Calls the function with the presence through the invoker, the vtable's second entry.
 	/// </summary>
-	internal unsafe static void agn(boost.gd* self, PresenceInfo* a0) {
+	internal unsafe static void InvokeFunctionGd(boost.gd* self, PresenceInfo* a0) {
 		if (Module1.FunctionIsEmpty((boost.function_base*)self)) {
 			throw new InvalidOperationException("call to empty boost::function");
 		}
@@ -47,14 +47,14 @@ internal partial class Module1
 	/// release() is the fifth entry of the container's vtable and tells whether it was the last
 	/// reference; add_ref() is the fourth.
 	/// </summary>
-	internal unsafe static void afb(boost.exception_detail.gc* self) {
+	internal unsafe static void ReleaseRefcountPtr(boost.exception_detail.gc* self) {
 		void* px = *(void**)self;
 		if (px != null && ((delegate*<void*, bool>)(*(void***)px)[4])(px)) {
 			*(void**)self = null;
 		}
 	}
 
-	internal unsafe static void afw(boost.exception_detail.gc* self) {
+	internal unsafe static void AddRefRefcountPtr(boost.exception_detail.gc* self) {
 		void* px = *(void**)self;
 		if (px != null) {
 			((delegate*<void*, void>)(*(void***)px)[3])(px);

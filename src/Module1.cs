@@ -928,19 +928,19 @@ internal partial class Module1
 
 	[SpecialName]
 	internal unsafe static boost.gd* CopyFunctionGd(boost.gd* self, boost.gd* f) {
-		// The target is made empty first, so xr starts from an empty function.
+		// The target is made empty first, so AssignToOwnGd starts from an empty function.
 		Module1.ConstructFunctionBase((boost.function_base*)self);
-		Module1.xr(self, f);
+		Module1.AssignToOwnGd(self, f);
 		return self;
 	}
 
 	internal unsafe static void ClearFunctionGd(boost.gd* self) {
 		// Word 0 is the manager pointer, and 0 means empty. Bit 0 marks a trivial manager, whose
-		// functor needs no destroy call. Otherwise ya gets the manager with the flag bit removed,
+		// functor needs no destroy call. Else DestroyFunctorGn gets the manager without the flag bit,
 		// plus the buffer at offset 8.
 		if (*(int*)self != 0) {
 			if (!Module1.FunctionHasTrivialManager((boost.function_base*)self)) {
-				Module1.ya(Module1.GetManagerGd(self), (boost.detail.function.function_buffer*)((nint)self + 8));
+				Module1.DestroyFunctorGn(Module1.GetManagerGd(self), (boost.detail.function.function_buffer*)((nint)self + 8));
 			}
 			*(int*)self = 0;
 		}
@@ -949,14 +949,14 @@ internal partial class Module1
 	[SpecialName]
 	internal unsafe static boost.ge* CopyFunctionGe(boost.ge* self, boost.ge* f) {
 		Module1.ConstructFunctionBase((boost.function_base*)self);
-		Module1.xt(self, f);
+		Module1.AssignToOwnGe(self, f);
 		return self;
 	}
 
 	internal unsafe static void ClearFunctionGe(boost.ge* self) {
 		if (*(int*)self != 0) {
 			if (!Module1.FunctionHasTrivialManager((boost.function_base*)self)) {
-				Module1.yb(Module1.GetManagerGe(self), (boost.detail.function.function_buffer*)((nint)self + 8));
+				Module1.DestroyFunctorGo(Module1.GetManagerGe(self), (boost.detail.function.function_buffer*)((nint)self + 8));
 			}
 			*(int*)self = 0;
 		}
@@ -1543,7 +1543,7 @@ internal partial class Module1
 	internal unsafe static void ProxyOnPresenceChanged(LyncProxy* self, PresenceInfo* presence) {
 		if (!Module1.PresenceInfoEquals((PresenceInfo*)self, presence)) {
 			Module1.AssignPresenceInfo((PresenceInfo*)self, presence);
-			Module1.agn((boost.gd*)((nint)self + 32), presence);
+			Module1.InvokeFunctionGd((boost.gd*)((nint)self + 32), presence);
 		}
 	}
 
@@ -1567,7 +1567,7 @@ internal partial class Module1
 	}
 
 	internal unsafe static void DestroyRefcountPtr(boost.exception_detail.gc* self) {
-		Module1.afb(self);
+		Module1.ReleaseRefcountPtr(self);
 	}
 
 	internal unsafe static boost.exception_detail.gc* AssignRefcountPtr(boost.exception_detail.gc* self, boost.exception_detail.gc* x) {
@@ -1672,9 +1672,9 @@ internal partial class Module1
 
 	internal unsafe static void ResetRefcountPtr(boost.exception_detail.gc* self, boost.exception_detail.error_info_container* px) {
 		// The old pointer is released before px is stored; after that, px gains its reference.
-		Module1.afb(self);
+		Module1.ReleaseRefcountPtr(self);
 		*(boost.exception_detail.error_info_container**)self = px;
-		Module1.afw(self);
+		Module1.AddRefRefcountPtr(self);
 	}
 
 	internal unsafe static boost.gd* ConstructFunctionGd(boost.gd* self) {
@@ -1958,7 +1958,7 @@ internal partial class Module1
 	[SpecialName]
 	internal unsafe static boost.exception_detail.gc* CopyRefcountPtr(boost.exception_detail.gc* self, boost.exception_detail.gc* x) {
 		*(int*)self = *(int*)x;
-		Module1.afw(self);
+		Module1.AddRefRefcountPtr(self);
 		return self;
 	}
 

@@ -161,7 +161,7 @@ public unsafe class PluginTests {
 		Module1.ConstructPresenceInfo(&info);
 		Exception thrown = null;
 		try {
-			Module1.agn((boost.gd*)(&empty), &info);
+			Module1.InvokeFunctionGd((boost.gd*)(&empty), &info);
 		} catch (InvalidOperationException e) {
 			thrown = e;
 		}
