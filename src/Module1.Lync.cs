@@ -22,7 +22,7 @@ internal partial class Module1
 		return bridge;
 	}
 
-	internal unsafe static void aec(LyncProxy* self, PresenceInfo* info, [MarshalAs(UnmanagedType.U1)] bool isDenyAutoPr) {
+	internal unsafe static void ProxyUpdatePresence(LyncProxy* self, PresenceInfo* info, [MarshalAs(UnmanagedType.U1)] bool isDenyAutoPr) {
 		Module1.GetCommunicator((msclr.ho*)((nint)self + 56)).PublishPresence(Module1.ToPresenceEventArgs(info), isDenyAutoPr);
 	}
 
@@ -30,7 +30,7 @@ internal partial class Module1
 	/// The proxy's destructor: unhooks the delegate, then destroys the members last first. Resetting
 	/// the communicator handle disposes the communicator.
 	/// </summary>
-	internal unsafe static void adx(LyncProxy* self) {
+	internal unsafe static void DestroyLyncProxy(LyncProxy* self) {
 		Module1.GetCommunicator((msclr.ho*)((nint)self + 56)).PresenceChanged -= Module1.GetDelegate((msclr.hp*)((nint)self + 64)).OnPresenceChanged;
 		Module1.ResetDelegate((msclr.hp*)((nint)self + 64), null);
 		Module1.FreeDelegateHandle((hr*)((nint)self + 64));

@@ -862,11 +862,11 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Same flag rule as DeleteLyncBridge: adx runs first, then the memory is freed if bit 0 is
+	/// As in DeleteLyncBridge: DestroyLyncProxy runs first, then the memory is freed if bit 0 is
 	/// set.
 	/// </summary>
 	internal unsafe static void* DeleteLyncProxy(LyncProxy* self, uint flags) {
-		Module1.adx(self);
+		Module1.DestroyLyncProxy(self);
 		if ((flags & 1u) != 0u) {
 			Module1.delete((void*)self);
 		}
@@ -878,7 +878,7 @@ internal partial class Module1
 	/// must hold a proxy before any presence is sent through it.
 	/// </summary>
 	internal unsafe static void BridgeUpdatePresence(LyncBridge* self, PresenceInfo* info, [MarshalAs(UnmanagedType.U1)] bool isDenyAutoPr) {
-		Module1.aec(*(LyncProxy**)self, info, isDenyAutoPr);
+		Module1.ProxyUpdatePresence(*(LyncProxy**)self, info, isDenyAutoPr);
 	}
 
 	[SpecialName]
