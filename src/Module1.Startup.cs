@@ -5,28 +5,28 @@ using System.Runtime.InteropServices;
 internal partial class Module1
 {
 	[FixedAddressValueType]
-	internal static bool po;
+	internal static bool perProcessInitialized;
 
 	[FixedAddressValueType]
-	internal static bool pq;
+	internal static bool nativeInitialized;
 
 	[FixedAddressValueType]
-	internal static bool qa;
+	internal static bool nativeInitializedByModule;
 
 	[FixedAddressValueType]
-	internal static bool pp;
+	internal static bool moduleInitialized;
 
 	[FixedAddressValueType]
-	internal static int pr;
+	internal static int initializedDomainCount;
 
 	[FixedAddressValueType]
-	internal static uint qe;
+	internal static uint __exit_list_size;
 
 	[FixedAddressValueType]
-	internal unsafe static delegate*<void>* qf;
+	internal unsafe static delegate*<void>* __onexitbegin_m;
 
 	[FixedAddressValueType]
-	internal unsafe static delegate*<void>* qg;
+	internal unsafe static delegate*<void>* __onexitend_m;
 
 	internal static uint __native_dllmain_reason = uint.MaxValue;
 
@@ -51,7 +51,7 @@ internal partial class Module1
 	/// The per-process exit list (_initatexit_m) is this module's per-process initialisation.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool ais() {
+	internal static bool HasPerProcessInitialization() {
 		return true;
 	}
 
@@ -59,21 +59,21 @@ internal partial class Module1
 	/// The module has no native initialisers.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool ait() {
+	internal static bool HasNativeInitialization() {
 		return false;
 	}
 
-	internal static void aiw() {
-		if (Module1.ais()) {
+	internal static void InitializePerProcess() {
+		if (Module1.HasPerProcessInitialization()) {
 			Module1._initatexit_m();
-			Module1.po = true;
+			Module1.perProcessInitialized = true;
 		}
 	}
 
 	/// <summary>
 	/// Each stage sets its load message first, so a failure names the stage it happened in.
 	/// </summary>
-	internal unsafe static void ajk(d.LanguageSupport* support) {
+	internal unsafe static void InitializeLanguageSupportCore(d.LanguageSupport* support) {
 		Module1.startupFlag = AppDomain.CurrentDomain.IsDefaultAppDomain();
 		Module1.startupStateA = d.Progress.State.Started;
 		if (Module1.NeedsInitialization()) {
@@ -88,15 +88,15 @@ internal partial class Module1
 		Module1.domainUnloadEnabled = 1;
 		Module1.RegisterDomainUnload(support);
 		Module1.startupStateC = d.Progress.State.Finished;
-		Module1.pp = true;
+		Module1.moduleInitialized = true;
 	}
 
-	internal unsafe static void ajn() {
+	internal unsafe static void UninitializeDefaultDomain() {
 		Module1.UninitializeDefaultDomain(null);
 	}
 
 	internal unsafe static void _exit_callback() {
-		Module1.RunExitList(ref Module1.qe, ref Module1.qf, ref Module1.qg);
+		Module1.RunExitList(ref Module1.__exit_list_size, ref Module1.__onexitbegin_m, ref Module1.__onexitend_m);
 	}
 
 	internal unsafe static void _app_exit_callback() {
@@ -123,16 +123,16 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void aka(object value) {
+	internal unsafe static void AllocLockHandle(object value) {
 		Module1.lockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
 	}
 
-	internal static object akb() {
+	internal static object GetLockObject() {
 		ValueType handle = Module1.GetLockHandle();
 		return handle == null ? null : ((GCHandle)handle).Target;
 	}
 
-	internal unsafe static void akc() {
+	internal unsafe static void FreeLockHandle() {
 		if (Module1.lockHandle != null) {
 			((GCHandle)Module1.GetLockHandle()).Free();
 			Module1.lockHandle = null;

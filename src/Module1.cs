@@ -2043,12 +2043,12 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	[SecuritySafeCritical]
 	internal static bool NeedsInitialization() {
-		return (Module1.ais() && !Module1.po) || (Module1.ait() && !Module1.pq && Module1.__native_startup_state == __enative_startup_state.__uninitialized_native_startup_state);
+		return (Module1.HasPerProcessInitialization() && !Module1.perProcessInitialized) || (Module1.HasNativeInitialization() && !Module1.nativeInitialized && Module1.__native_startup_state == __enative_startup_state.__uninitialized_native_startup_state);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsModuleInitialized() {
-		return Module1.pp;
+		return Module1.moduleInitialized;
 	}
 
 	internal static void ResetDomainUnloadEnabled() {
@@ -2081,9 +2081,9 @@ internal partial class Module1
 
 	[SecurityCritical]
 	internal unsafe static void InitializeDefaultDomain(d.LanguageSupport* support) {
-		// The message is set before aiw, so a failure there reports the default-domain stage.
+		// Set first, so that a failure in InitializePerProcess reports the default-domain stage.
 		Module1.SetLoadMessage((iq*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-		Module1.aiw();
+		Module1.InitializePerProcess();
 	}
 
 	[DebuggerStepThrough]
@@ -2102,19 +2102,19 @@ internal partial class Module1
 
 	/// <summary>
 	/// Runs the exit callbacks and clears the init flags. _cexit and the reset of
-	/// __native_startup_state happen only when qa is set. They leave native startup marked
+	/// __native_startup_state need nativeInitializedByModule set. They leave native startup marked
 	/// uninitialized, so a later load starts over.
 	/// </summary>
 	[SecurityCritical]
 	internal unsafe static int UninitializeDefaultDomain(void* cookie) {
 		Module1._exit_callback();
-		Module1.po = false;
-		if (Module1.qa) {
+		Module1.perProcessInitialized = false;
+		if (Module1.nativeInitializedByModule) {
 			Module1._cexit();
 			Module1.__native_startup_state = __enative_startup_state.__uninitialized_native_startup_state;
-			Module1.qa = false;
+			Module1.nativeInitializedByModule = false;
 		}
-		Module1.pq = false;
+		Module1.nativeInitialized = false;
 		return 0;
 	}
 
@@ -2127,11 +2127,11 @@ internal partial class Module1
 		if (Module1.domainUnloadEnabled != 0 && Interlocked.Exchange(ref Module1.domainUnloadHandled, 1) == 0) {
 			// InitializeLanguageSupport raises this counter once per domain. Reaching zero here
 			// means no other domain still holds it.
-			bool isLastDomainShuttingDown = Interlocked.Decrement(ref Module1.pr) == 0;
-			// This domain's exit callbacks run before ajn, and ajn runs only for the last domain.
+			bool isLastDomainShuttingDown = Interlocked.Decrement(ref Module1.initializedDomainCount) == 0;
+			// This domain's callbacks run first; UninitializeDefaultDomain only for the last domain.
 			Module1.AppDomainExit();
 			if (isLastDomainShuttingDown) {
-				Module1.ajn();
+				Module1.UninitializeDefaultDomain();
 			}
 		}
 	}
@@ -2144,10 +2144,10 @@ internal partial class Module1
 		// Any exception from that work is rethrown together with the load exception, so neither is
 		// lost.
 		try {
-			bool isLastDomainShuttingDown = Interlocked.Decrement(ref Module1.pr) == 0;
+			bool isLastDomainShuttingDown = Interlocked.Decrement(ref Module1.initializedDomainCount) == 0;
 			Module1.AppDomainExit();
 			if (isLastDomainShuttingDown) {
-				Module1.ajn();
+				Module1.UninitializeDefaultDomain();
 			}
 		} catch (Exception e) {
 			Module1.ThrowNestedModuleLoadException(innerException, e);
@@ -2185,10 +2185,10 @@ internal partial class Module1
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try {
 			} finally {
-				Interlocked.Increment(ref Module1.pr);
+				Interlocked.Increment(ref Module1.initializedDomainCount);
 				domainCounted = true;
 			}
-			Module1.ajk(support);
+			Module1.InitializeLanguageSupportCore(support);
 		} catch (Exception e) {
 			if (domainCounted) {
 				Module1.CleanupAfterFailedLoad(support, e);
@@ -2249,16 +2249,16 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	internal unsafe static void SetLockObject(object value) {
-		// lockHandle is cleared before aka stores the new object.
+		// lockHandle is cleared before AllocLockHandle stores the new object.
 		Module1.lockHandle = null;
-		Module1.aka(value);
+		Module1.AllocLockHandle(value);
 	}
 
 	[DebuggerStepThrough]
 	[SecuritySafeCritical]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool LockExists() {
-		return Module1.akb() != null;
+		return Module1.GetLockObject() != null;
 	}
 
 	/// <summary>
@@ -2278,23 +2278,23 @@ internal partial class Module1
 	[SecurityCritical]
 	[DebuggerStepThrough]
 	internal static void ReleaseLockRef() {
-		// When the count drops to 0, akc runs.
+		// When the count drops to 0, FreeLockHandle runs.
 		Module1.lockRefCount = Module1.lockRefCount - 1;
 		if (Module1.lockRefCount == 0) {
-			Module1.akc();
+			Module1.FreeLockHandle();
 		}
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
 	internal static void EnterLock() {
-		Monitor.Enter(Module1.akb());
+		Monitor.Enter(Module1.GetLockObject());
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	internal static void ExitLock() {
-		Monitor.Exit(Module1.akb());
+		Monitor.Exit(Module1.GetLockObject());
 	}
 
 	/// <summary>
@@ -2416,9 +2416,9 @@ internal partial class Module1
 		int result = 0;
 		if (Module1.InitializeLock()) {
 			IntPtr buffer = Marshal.AllocHGlobal(32 * sizeof(delegate*<void>));
-			Module1.qf = (delegate*<void>*)Module1.EncodePointer(buffer.ToPointer());
-			Module1.qg = Module1.qf;
-			Module1.qe = 32u;
+			Module1.__onexitbegin_m = (delegate*<void>*)Module1.EncodePointer(buffer.ToPointer());
+			Module1.__onexitend_m = Module1.__onexitbegin_m;
+			Module1.__exit_list_size = 32u;
 			result = 1;
 		}
 		return result;

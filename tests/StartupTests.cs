@@ -23,12 +23,12 @@ public unsafe class StartupTests {
 	public void StartupRanAndUnloadRunsTheExitListsLastFirstOnce() {
 		Assert.True(Module1.IsModuleInitialized());
 		Assert.Equal(1, Module1.domainUnloadEnabled);
-		Assert.Equal(32u, Module1.qe);
+		Assert.Equal(32u, Module1.__exit_list_size);
 		Assert.Equal(32u, Module1.__exit_list_size_app_domain);
 		Assert.True(Module1.LockExists());
-		fixed (uint* size = &Module1.qe)
-		fixed (delegate*<void>** begin = &Module1.qf)
-		fixed (delegate*<void>** end = &Module1.qg) {
+		fixed (uint* size = &Module1.__exit_list_size)
+		fixed (delegate*<void>** begin = &Module1.__onexitbegin_m)
+		fixed (delegate*<void>** end = &Module1.__onexitend_m) {
 			Assert.Equal(0, Module1._atexit_helper(&First, size, end, begin));
 			Assert.Equal(0, Module1._atexit_helper(&Second, size, end, begin));
 		}
